@@ -1,0 +1,13 @@
+#:project ../src/FileRouteClient.csproj
+using System;
+using FileRouteClient;
+
+// Reads one event a line: a UTC time is a failure at that time, "ok" is a success.
+var notice = new OutageNotice();
+string? line;
+while ((line = Console.ReadLine()) != null)
+{
+    line = line.Trim();
+    bool answer = line == "ok" ? notice.Succeeded() : notice.Failed(DateTimeOffset.Parse(line).UtcDateTime);
+    Console.WriteLine(line + " -> " + (!answer ? "quiet" : line == "ok" ? "over" : "notice"));
+}
