@@ -8,6 +8,7 @@ string? line;
 while ((line = Console.ReadLine()) != null)
 {
     line = line.Trim();
-    bool answer = line == "ok" ? notice.Succeeded() : notice.Failed(DateTimeOffset.Parse(line).UtcDateTime);
-    Console.WriteLine(line + " -> " + (!answer ? "quiet" : line == "ok" ? "over" : "notice"));
+    bool ok = line == "ok";
+    bool answer = ok ? notice.Succeeded() : notice.Failed(DateTimeOffset.Parse(line).UtcDateTime);
+    Console.WriteLine(line + " -> " + (!answer ? "quiet" : ok ? "over" : "notice"));
 }
